@@ -45,10 +45,10 @@ public class CharacterWalking : MonoBehaviour
         Transform[] pathData = pathGroup.GetComponentsInChildren<Transform>();
         path = new List<Transform>();
         // Waypoints follow hierarchy order from GetComponentsInChildren, which includes pathGroup
-        // itself.
+        // itself, so pathGroup is skipped.
         foreach (Transform t in pathData)
         {
-            if (t != transform)
+            if (t != pathGroup)
             {
                 path.Add(t);
             }

@@ -13,8 +13,7 @@ public class Plan_Roket_Destroy : MonoBehaviour {
 	public float explosionDamage;
 	public AudioClip Roket_Blast_Sound;
 	void OnCollisionEnter(Collision col){
-		// Tags are case sensitive, so "Wood" here does not match "wood".
-		if (col.gameObject.tag == "dust" || col.gameObject.tag == "Wood" ||  col.gameObject.tag == "ENEMY" || col.gameObject.tag == "Player"|| col.gameObject.tag == "Untagged") {
+		if (col.gameObject.tag == "dust" || col.gameObject.tag == "wood" ||  col.gameObject.tag == "ENEMY" || col.gameObject.tag == "Player"|| col.gameObject.tag == "Untagged") {
 			GameObject RB = Instantiate (Roket_Blast, transform.position, transform.rotation) as GameObject;
 			Destroy (RB, 3);
 			AudioSource.PlayClipAtPoint (Roket_Blast_Sound,transform.position);

@@ -125,7 +125,7 @@ using UnityEngine.UI;
 			else if (MyGunSound == 2){
 				GameObject Go = GameObject.Find("ForSound");
 				BGSound Script = Go.GetComponent<BGSound>();
-				Script.Terrorist_3_GunSoundEffect();
+				Script.Terrorist_2_GunSoundEffect();
 			}
 			else if (MyGunSound == 3){
 				GameObject Go = GameObject.Find("ForSound");
