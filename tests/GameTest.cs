@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -33,5 +34,32 @@ public abstract class GameTest : IDisposable
 	protected static T Find<T> (string path)
 	{
 		return GameObject.Find (path).GetComponent<T> ();
+	}
+
+	// A mission started from the level select, every level unlocked, after a second of frames.
+	protected static Play_Area Mission (int level, string prefsFile = null)
+	{
+		StartGame (prefsFile);
+		PlayerPrefs.SetInt ("Furious_Combat_Level_UnLock", 30);
+		Do ("tap Level_" + level, "wait 1");
+		return Find<Play_Area> ("Main Player");
+	}
+
+	protected static List<GameObject> Named (string name)
+	{
+		return EngineDriver.SceneObjects ().FindAll (go => go.name == name);
+	}
+
+	protected static List<string> Lines (string prefix)
+	{
+		return EngineDriver.Output.FindAll (line => line.StartsWith (prefix));
+	}
+
+	// Puts the player at a distance from an object, level with it, and facing it.
+	protected static void PlayerNear (GameObject target, float distance)
+	{
+		Transform player = GameObject.Find ("Main Player").transform;
+		player.position = target.transform.position + new Vector3 (distance, 0, 0);
+		player.rotation = Quaternion.LookRotation (target.transform.position - player.position);
 	}
 }
