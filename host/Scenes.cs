@@ -348,7 +348,7 @@ public static class Scenes
 	static void Path (string name, float x, float z)
 	{
 		GameObject path = Obj (name, null, x, -2.755f, z);
-		float[,] corners = { { 8, 0 }, { 8, 8 }, { 0, 8 }, { 0, 0 } };
+		float[,] corners = { { 4, -4 }, { 4, 4 }, { -4, 4 }, { -4, -4 } };
 		for (int i = 0; i < 4; i++)
 			Obj ("WayPoint_" + (i + 1), path, corners [i, 0], 0, corners [i, 1]);
 	}
@@ -443,7 +443,7 @@ public static class Scenes
 		t.tag = "Tank";
 		t.AddComponent<BoxCollider> ().size = new Vector3 (3, 2, 5);
 		CharacterWalking walk = t.AddComponent<CharacterWalking> ();
-		walk.distance = 1;
+		walk.distance = 2;
 		walk.rotationDamping = 1;
 		walk.R1 = t.AddComponent<Renderer> ();
 		walk.AAG = Obj ("Tank_Fire_Effect", t, 0, 1, 0);

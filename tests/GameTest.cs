@@ -55,6 +55,27 @@ public abstract class GameTest : IDisposable
 		return EngineDriver.Output.FindAll (line => line.StartsWith (prefix));
 	}
 
+	// One object struck by a body with that tag, as the host's hit does, however many share its name.
+	protected static void Hit (GameObject target, string tag = "Bullet", int times = 1)
+	{
+		for (int i = 0; i < times; i++) {
+			GameObject body = new GameObject ("Bullet");
+			body.tag = tag;
+			body.transform.position = target.transform.position;
+			body.AddComponent<BoxCollider> ();
+			EngineDriver.Collide (target, body);
+			UnityEngine.Object.Destroy (body);
+		}
+	}
+
+	// The cosine of the angle between a direction and the way from one point to another.
+	protected static float Toward (Vector3 direction, Vector3 from, Vector3 to)
+	{
+		Vector3 way = to - from;
+		return (direction.x * way.x + direction.y * way.y + direction.z * way.z)
+			/ Vector3.Distance (direction, Vector3.zero) / Vector3.Distance (to, from);
+	}
+
 	// Puts the player at a distance from an object, level with it, and facing it.
 	protected static void PlayerNear (GameObject target, float distance)
 	{
