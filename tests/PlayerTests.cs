@@ -97,6 +97,9 @@ public class PlayerTests : GameTest
 		Assert.Equal (start, area.transform.position);
 		Do ("slide \"Zoom Slider\" 25", "tap Terrorist_Level_AdjustCamera");
 		Assert.Equal (25f, camera.fieldOfView);
+		Do ("tap OnPointerDown");
+		Assert.Single (Named ("Player_Bullet(Clone)"));
+		Assert.Empty (Named ("Mozzel(Clone)").FindAll (m => Vector3.Distance (m.transform.position, area.transform.position) < 2));
 
 		Do ("tap Scope_Terrorist_Level", "wait 1");
 		Assert.False (scope.ScopeCanvas.enabled);
