@@ -1,4 +1,3 @@
-using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -6,11 +5,9 @@ using Xunit;
 // Jobs 15 to 23: soldiers, head shots, helicopters, planes, tanks, projectiles and screen fitting.
 public class EnemyTests : GameTest
 {
-	static string SoundOn ()
+	string SoundOn ()
 	{
-		string prefs = Path.GetTempFileName ();
-		File.WriteAllLines (prefs, new[] { "123456=100", "Furious_Combat_Level_UnLock=30", "Sound=1" });
-		return prefs;
+		return Prefs ("123456=100", "Furious_Combat_Level_UnLock=30", "Sound=1");
 	}
 
 	// A copy of one of Play_Area's prefabs, spawned as the program spawns them.

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -9,6 +10,8 @@ using Xunit;
 
 public abstract class GameTest : IDisposable
 {
+	readonly List<string> files = new List<string> ();
+
 	protected GameTest ()
 	{
 		EngineDriver.Reset ();
@@ -16,7 +19,18 @@ public abstract class GameTest : IDisposable
 
 	public void Dispose ()
 	{
+		foreach (string file in files)
+			File.Delete (file);
 		Assert.Empty (EngineDriver.Errors);
+	}
+
+	// A player's prefs file holding these KEY=VALUE lines, removed after the test.
+	protected string Prefs (params string[] lines)
+	{
+		string file = Path.GetTempFileName ();
+		File.WriteAllLines (file, lines);
+		files.Add (file);
+		return file;
 	}
 
 	// The host's game from its start, at the level select.

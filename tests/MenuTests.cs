@@ -33,8 +33,7 @@ public class MenuTests : GameTest
 	[Fact]
 	public void LevelSelectShowsStoredStarsPagesItsPanelsAndGoesBack ()
 	{
-		string prefs = Path.GetTempFileName ();
-		File.WriteAllLines (prefs, new[] { "123456=100", "Furious_Combat_Level_UnLock=2", "Star1=2", "Star2=1" });
+		string prefs = Prefs ("123456=100", "Furious_Combat_Level_UnLock=2", "Star1=2", "Star2=1");
 		StartGame (prefs);
 		ChooseLevel choose = Find<ChooseLevel> ("Level Canvas/Level Select");
 
@@ -52,7 +51,6 @@ public class MenuTests : GameTest
 		Assert.DoesNotContain ("scene: Loading", EngineDriver.Output);
 		Do ("tap BT_Back_Click", "wait 0.1");
 		Assert.Equal (2, Lines ("scene: Level_0").Count);
-		File.Delete (prefs);
 	}
 
 	[Fact]
@@ -93,8 +91,7 @@ public class MenuTests : GameTest
 	[Fact]
 	public void KillingEveryEnemyCompletesTheLevelWithStarsAndUnlocksTheNext ()
 	{
-		string prefs = Path.GetTempFileName ();
-		File.Delete (prefs);
+		string prefs = Prefs ();
 		StartGame (prefs);
 		Do ("tap Level_1", "wait 1", "tap Change_Gun", "tap Change_Gun", "tap Change_Gun");
 		for (int i = 1; i <= 5; i++)
@@ -116,7 +113,6 @@ public class MenuTests : GameTest
 		string[] stored = File.ReadAllLines (prefs);
 		Assert.Contains ("Star1=3", stored);
 		Assert.Contains ("Furious_Combat_Level_UnLock=2", stored);
-		File.Delete (prefs);
 	}
 
 	[Fact]
@@ -252,8 +248,7 @@ public class MenuTests : GameTest
 	[InlineData (0, false)]
 	public void MusicAndEffectsPlayOnlyWhenSwitchedOnAndTheSoundObjectStaysOne (int on, bool heard)
 	{
-		string prefs = Path.GetTempFileName ();
-		File.WriteAllLines (prefs, new[] { "Music=" + on, "Sound=" + on });
+		string prefs = Prefs ("Music=" + on, "Sound=" + on);
 		Mission (1, prefs);
 		Do ("tap OnPointerDown", "tap OnPointerUp");
 
@@ -263,7 +258,6 @@ public class MenuTests : GameTest
 		Assert.Single (Named ("ForSound"));
 		Do ("tap BT_Home_Click", "wait 0.1");
 		Assert.Single (Named ("ForSound"));
-		File.Delete (prefs);
 	}
 
 	[Fact]

@@ -1,4 +1,3 @@
-using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -14,8 +13,7 @@ public class PlayerTests : GameTest
 	[Fact]
 	public void TheRocketLauncherAndRifleFireFromTheHand ()
 	{
-		string prefs = Path.GetTempFileName ();
-		File.WriteAllLines (prefs, new[] { "123456=100", "Furious_Combat_Level_UnLock=1", "RPG_Ammo=3", "Sound=1" });
+		string prefs = Prefs ("123456=100", "Furious_Combat_Level_UnLock=1", "RPG_Ammo=3", "Sound=1");
 		Mission (1, prefs);
 		Text count = Hand ().RPG_Ammo_Text;
 		Do ("tap Change_Gun", "tap Change_Gun", "tap Change_Gun");
@@ -30,7 +28,6 @@ public class PlayerTests : GameTest
 		Do ("tap OnPointerDown", "wait 1", "tap OnPointerUp", "wait 1");
 		Assert.Equal (3, Named ("Player_Bullet(Clone)").Count);
 		Assert.Equal (3, Lines ("sound: Ak_47_2_GunSound").Count);
-		File.Delete (prefs);
 	}
 
 	[Fact]
@@ -206,8 +203,7 @@ public class PlayerTests : GameTest
 	[Fact]
 	public void PickupsRestoreRocketsAndHealthAndUnlockGuns ()
 	{
-		string prefs = Path.GetTempFileName ();
-		File.WriteAllLines (prefs, new[] { "123456=100", "Furious_Combat_Level_UnLock=1", "RPG_Ammo=1", "Sound=1" });
+		string prefs = Prefs ("123456=100", "Furious_Combat_Level_UnLock=1", "RPG_Ammo=1", "Sound=1");
 		Play_Area area = Mission (1, prefs);
 		Do ("tap Change_Gun", "tap Change_Gun", "tap Change_Gun", "tap OnPointerDown", "touch RPG_Ammo(Clone)");
 		Assert.Equal (3, PlayerPrefs.GetInt ("RPG_Ammo"));
@@ -226,7 +222,6 @@ public class PlayerTests : GameTest
 		Do ("wait 20");
 		Assert.Single (Named ("RPG_Ammo(Clone)"));
 		Assert.Single (Named ("Player_Blood(Clone)"));
-		File.Delete (prefs);
 	}
 
 	[Fact]
@@ -244,8 +239,7 @@ public class PlayerTests : GameTest
 	[Fact]
 	public void GunPickupsMoveEveryTwentySecondsOnlyWhileLocked ()
 	{
-		string prefs = Path.GetTempFileName ();
-		File.WriteAllLines (prefs, new[] { "123456=100", "Furious_Combat_Level_UnLock=1", "Sniper_Unlock=1" });
+		string prefs = Prefs ("123456=100", "Furious_Combat_Level_UnLock=1", "Sniper_Unlock=1");
 		Mission (1, prefs);
 		Vector3 ak = Named ("Ak_47_Gun") [0].transform.position, machine = Named ("Machine_Gun") [0].transform.position;
 		Vector3 sniper = Named ("Sniper_Gun") [0].transform.position;
@@ -256,7 +250,6 @@ public class PlayerTests : GameTest
 		Assert.NotEqual (ak, Named ("Ak_47_Gun") [0].transform.position);
 		Assert.NotEqual (machine, Named ("Machine_Gun") [0].transform.position);
 		Assert.Equal (sniper, Named ("Sniper_Gun") [0].transform.position);
-		File.Delete (prefs);
 	}
 
 	// The second weapon rig and the flying enemy, placed by no scene: built as a scene would hold
