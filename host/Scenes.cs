@@ -259,7 +259,7 @@ public static class Scenes
 
 		GameObject[] soldiers = new GameObject[6];
 		for (int i = 0; i < 6; i++) {
-			GameObject s = Soldier ("Charecter_" + (i + 1), muzzle, muzzles);
+			GameObject s = Soldier ("Charecter_" + (i + 1));
 			Terrorist_Movement m = s.AddComponent<Terrorist_Movement> ();
 			m.Terrorist_Run_Animation = m.Terrorist_Fire_Animation = m.Terrorist_Death_Aniamtion = s.GetComponent<Animation> ();
 			m.Terrorist_Bullet = enemyBullet;
@@ -279,7 +279,7 @@ public static class Scenes
 		}
 		GameObject[] floors = new GameObject[2];
 		for (int i = 0; i < 2; i++) {
-			GameObject s = Soldier ("Flour_Charecter_" + (i + 1), muzzle, muzzles);
+			GameObject s = Soldier ("Flour_Charecter_" + (i + 1));
 			Terrorist_Floar f = s.AddComponent<Terrorist_Floar> ();
 			f.Terrorist_Run_Animation = f.Terrorist_Fire_Animation = f.Terrorist_Death_Aniamtion = s.GetComponent<Animation> ();
 			f.Terrorist_Bullet = enemyBullet;
@@ -298,7 +298,7 @@ public static class Scenes
 		}
 		GameObject[] followers = new GameObject[5];
 		for (int i = 0; i < 5; i++) {
-			GameObject s = Soldier ("Follow_Charecter_" + (i + 1), muzzle, muzzles);
+			GameObject s = Soldier ("Follow_Charecter_" + (i + 1));
 			Follow_Terrorist_Script f = s.AddComponent<Follow_Terrorist_Script> ();
 			f.Terrorist_Run_Animation = f.Terrorist_Death_Aniamtion = s.GetComponent<Animation> ();
 			f.TargetPoint = new Transform[24];
@@ -381,7 +381,7 @@ public static class Scenes
 
 	// A soldier: tagged "ENEMY", with its body collider, renderer, animation, agent, a muzzle point
 	// and a head hit box.
-	static GameObject Soldier (string name, GameObject muzzle, Material[] muzzles)
+	static GameObject Soldier (string name)
 	{
 		GameObject s = EngineDriver.Prefab (name);
 		s.tag = "ENEMY";

@@ -381,13 +381,8 @@ namespace UnityEngine
 			Console.WriteLine (line);
 		}
 
-		internal static object Invoke (MonoBehaviour target, string name)
-		{
-			return Send (target, name);
-		}
-
 		// Calls a message or coroutine method found by name at any access level.
-		static object Send (MonoBehaviour target, string name, params object[] args)
+		internal static object Send (MonoBehaviour target, string name, params object[] args)
 		{
 			Type type = target.GetType ();
 			string key = type.FullName + "." + name + "/" + args.Length;

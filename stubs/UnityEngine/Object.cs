@@ -265,7 +265,7 @@ namespace UnityEngine
 
 		public void StartCoroutine (string methodName)
 		{
-			IEnumerator body = EngineDriver.Invoke (this, methodName) as IEnumerator;
+			IEnumerator body = EngineDriver.Send (this, methodName) as IEnumerator;
 			if (body == null)
 				return;
 			Routine r = new Routine { name = methodName, body = body, owner = this };
