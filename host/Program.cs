@@ -96,9 +96,15 @@ public static class Host
 	}
 
 	// The on-screen button wired to a method: that public method on the first active behaviour in
-	// the scene that has it.
+	// the scene that has it. A Button that is not interactable takes no press.
 	static void Tap (string method)
 	{
+		string path;
+		GameObject button = Scenes.Buttons.TryGetValue (method, out path) ? GameObject.Find (path) : null;
+		if (button != null && !button.GetComponent<Button> ().interactable) {
+			Console.WriteLine (path + ": not interactable, the press does nothing");
+			return;
+		}
 		foreach (GameObject go in EngineDriver.SceneObjects ())
 			foreach (MonoBehaviour b in On<MonoBehaviour> (go)) {
 				MethodInfo m = b.GetType ().GetMethod (method, BindingFlags.Public | BindingFlags.Instance, Type.EmptyTypes);

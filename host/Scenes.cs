@@ -1,12 +1,20 @@
 // The host example's scenes: "Level_0", "Loading" and "Play Area", built in code the way their scene
 // files would hold them, with every object, name, tag, component and field that the scripts look up
 // or are given. Art (materials, textures, clips) is blank placeholders. Game rules stay in src/.
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
 public static class Scenes
 {
+	// The Buttons wired to a script's method, as the scene's OnClick lists hold them.
+	public static readonly Dictionary<string, string> Buttons = new Dictionary<string, string> {
+		{ "Change_Gun", "PlayArea Canvas/BT_Change Gun" },
+		{ "Scope_Terrorist_Level", "PlayArea Canvas/BT_Scope" },
+		{ "BT_Fire_Air_Strick", "PlayArea Canvas/BT_Air_Strick" }
+	};
+
 	public static void Register ()
 	{
 		EngineDriver.RegisterScene ("Level_0", Level_0);

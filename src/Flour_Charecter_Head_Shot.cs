@@ -26,7 +26,7 @@ public class Flour_Charecter_Head_Shot : MonoBehaviour
 						// Disabled before the rest so this hit box raises no further hits while
 						// the death plays out.
 						GetComponent<BoxCollider> ().enabled = false;
-						GetComponentInParent<BoxCollider> ().enabled = false;
+						GetComponentInParent<Terrorist_Floar> ().GetComponent<BoxCollider> ().enabled = false;
 						// Stops the enemy's attack before the death animation starts.
 						GetComponentInParent<Terrorist_Floar> ().StopFire = 1;
 						// "Enemy Blood" must be a prefab in a Resources folder, otherwise the cast
@@ -94,7 +94,7 @@ public class Flour_Charecter_Head_Shot : MonoBehaviour
 						GetComponentInParent<Terrorist_Floar> ().StartCoroutine ("Destroy_Terrorist");
 				} else if (PlayerPrefs.GetInt ("Player_Gun") == 1) {
 						GetComponent<BoxCollider> ().enabled = false;
-						GetComponentInParent<BoxCollider> ().enabled = false;
+						GetComponentInParent<Terrorist_Floar> ().GetComponent<BoxCollider> ().enabled = false;
 						GetComponentInParent<Terrorist_Floar> ().StopFire = 1;
 						GameObject bld = (GameObject)Instantiate (Resources.Load ("Enemy Blood"), transform.position, Quaternion.identity);
 						Destroy (bld, 3f);
@@ -147,7 +147,7 @@ public class Flour_Charecter_Head_Shot : MonoBehaviour
 						GetComponentInParent<Terrorist_Floar> ().StartCoroutine ("Destroy_Terrorist");
 				} else if (PlayerPrefs.GetInt ("Player_Gun") == 2) {
 						GetComponent<BoxCollider> ().enabled = false;
-						GetComponentInParent<BoxCollider> ().enabled = false;
+						GetComponentInParent<Terrorist_Floar> ().GetComponent<BoxCollider> ().enabled = false;
 						GetComponentInParent<Terrorist_Floar> ().StopFire = 1;
 						GameObject bld = (GameObject)Instantiate (Resources.Load ("Enemy Blood"), transform.position, Quaternion.identity);
 						Destroy (bld, 3f);
@@ -201,7 +201,7 @@ public class Flour_Charecter_Head_Shot : MonoBehaviour
 
 				} else if (PlayerPrefs.GetInt ("Player_Gun") == 3) {
 						GetComponent<BoxCollider> ().enabled = false;
-						GetComponentInParent<BoxCollider> ().enabled = false;
+						GetComponentInParent<Terrorist_Floar> ().GetComponent<BoxCollider> ().enabled = false;
 						GetComponentInParent<Terrorist_Floar> ().StopFire = 1;
 						
 						GameObject soundObj = GameObject.Find ("ForSound");

@@ -30,7 +30,7 @@ public class Follow_Character_Head_Shot : MonoBehaviour
 						// Disabled before the rest so this hit box raises no further hits while
 						// the death plays out.
 						GetComponent<BoxCollider> ().enabled = false;
-						GetComponentInParent<BoxCollider> ().enabled = false;
+						GetComponentInParent<Follow_Terrorist_Script> ().GetComponent<BoxCollider> ().enabled = false;
 						// Stop is set to 1 on the parent Follow_Terrorist_Script before its agent
 						// is halted below.
 						GetComponentInParent<Follow_Terrorist_Script> ().Stop = 1;
@@ -100,7 +100,7 @@ public class Follow_Character_Head_Shot : MonoBehaviour
 						GetComponentInParent<Follow_Terrorist_Script> ().StartCoroutine ("Destroy_Terrorist");
 				} else if (PlayerPrefs.GetInt ("Player_Gun") == 1) {
 						GetComponent<BoxCollider> ().enabled = false;
-						GetComponentInParent<BoxCollider> ().enabled = false;
+						GetComponentInParent<Follow_Terrorist_Script> ().GetComponent<BoxCollider> ().enabled = false;
 						GetComponentInParent<Follow_Terrorist_Script> ().Stop = 1;
 						GameObject bld = (GameObject)Instantiate (Resources.Load ("Enemy Blood"), transform.position, Quaternion.identity);
 						Destroy (bld, 3f);
@@ -155,7 +155,7 @@ public class Follow_Character_Head_Shot : MonoBehaviour
 						GetComponentInParent<Follow_Terrorist_Script> ().StartCoroutine ("Destroy_Terrorist");
 				} else if (PlayerPrefs.GetInt ("Player_Gun") == 2) {
 						GetComponent<BoxCollider> ().enabled = false;
-						GetComponentInParent<BoxCollider> ().enabled = false;
+						GetComponentInParent<Follow_Terrorist_Script> ().GetComponent<BoxCollider> ().enabled = false;
 						GetComponentInParent<Follow_Terrorist_Script> ().Stop = 1;
 						GameObject bld = (GameObject)Instantiate (Resources.Load ("Enemy Blood"), transform.position, Quaternion.identity);
 						Destroy (bld, 3f);
@@ -210,7 +210,7 @@ public class Follow_Character_Head_Shot : MonoBehaviour
 						GetComponentInParent<Follow_Terrorist_Script> ().StartCoroutine ("Destroy_Terrorist");
 				} else if (PlayerPrefs.GetInt ("Player_Gun") == 3) {
 						GetComponent<BoxCollider> ().enabled = false;
-						GetComponentInParent<BoxCollider> ().enabled = false;
+						GetComponentInParent<Follow_Terrorist_Script> ().GetComponent<BoxCollider> ().enabled = false;
 						GetComponentInParent<Follow_Terrorist_Script> ().Stop = 1;
 					
 						

@@ -228,7 +228,7 @@ public class Follow_Terrorist_Script : MonoBehaviour
                 Stop = 1;
 
                 GetComponent<BoxCollider>().enabled = false;
-                GetComponentInChildren<BoxCollider>().enabled = false;
+                foreach (BoxCollider box in GetComponentsInChildren<BoxCollider>()) box.enabled = false;
 
 
                 // MyDeathSound values 1 to 6 choose a clip; other values die silently.
@@ -300,7 +300,7 @@ public class Follow_Terrorist_Script : MonoBehaviour
 
                 Stop = 1;
                 GetComponent<BoxCollider>().enabled = false;
-                GetComponentInChildren<BoxCollider>().enabled = false;
+                foreach (BoxCollider box in GetComponentsInChildren<BoxCollider>()) box.enabled = false;
 
 
                 if (MyDeathSound == 1)
@@ -367,7 +367,7 @@ public class Follow_Terrorist_Script : MonoBehaviour
 
                 Stop = 1;
                 GetComponent<BoxCollider>().enabled = false;
-                GetComponentInChildren<BoxCollider>().enabled = false;
+                foreach (BoxCollider box in GetComponentsInChildren<BoxCollider>()) box.enabled = false;
 
 
                 if (MyDeathSound == 1)
@@ -430,7 +430,7 @@ public class Follow_Terrorist_Script : MonoBehaviour
                 Stop = 1;
 
                 GetComponent<BoxCollider>().enabled = false;
-                GetComponentInChildren<BoxCollider>().enabled = false;
+                foreach (BoxCollider box in GetComponentsInChildren<BoxCollider>()) box.enabled = false;
 
 
                 if (MyDeathSound == 1)

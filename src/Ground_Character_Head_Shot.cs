@@ -27,9 +27,7 @@ public class Ground_Character_Head_Shot : MonoBehaviour {
 		// Colliders are turned off before anything else so no further OnCollisionEnter fires and
 		// the same kill is not counted twice.
 		GetComponent<BoxCollider>().enabled = false;
-		// GetComponentInParent checks this GameObject first. If it carries a BoxCollider, this
-		// returns the same one as the line above.
-		GetComponentInParent<BoxCollider>().enabled = false;
+		GetComponentInParent<Terrorist_Movement> ().GetComponent<BoxCollider>().enabled = false;
 		GetComponentInParent<Terrorist_Movement> ().StopFire = 1;
 
 		// Termineter is set only for enemies whose WhoI is 1.
@@ -108,7 +106,7 @@ public class Ground_Character_Head_Shot : MonoBehaviour {
 		GetComponentInParent<Terrorist_Movement> ().StartCoroutine ("Destroy_Terrorist");
 		} else if (PlayerPrefs.GetInt ("Player_Gun") == 1) {
 			GetComponent<BoxCollider>().enabled = false;
-			GetComponentInParent<BoxCollider>().enabled = false;
+			GetComponentInParent<Terrorist_Movement> ().GetComponent<BoxCollider>().enabled = false;
 			GetComponentInParent<Terrorist_Movement> ().StopFire = 1;
 			
 			if (GetComponentInParent<Terrorist_Movement> ().WhoI == 1) {
@@ -169,7 +167,7 @@ public class Ground_Character_Head_Shot : MonoBehaviour {
 			GetComponentInParent<Terrorist_Movement> ().StartCoroutine ("Destroy_Terrorist");
 		} else if (PlayerPrefs.GetInt ("Player_Gun") == 2) {
 			GetComponent<BoxCollider>().enabled = false;
-			GetComponentInParent<BoxCollider>().enabled = false;
+			GetComponentInParent<Terrorist_Movement> ().GetComponent<BoxCollider>().enabled = false;
 			GetComponentInParent<Terrorist_Movement> ().StopFire = 1;
 			
 			if (GetComponentInParent<Terrorist_Movement> ().WhoI == 1) {
@@ -230,7 +228,7 @@ public class Ground_Character_Head_Shot : MonoBehaviour {
 			GetComponentInParent<Terrorist_Movement> ().StartCoroutine ("Destroy_Terrorist");
 		} else if (PlayerPrefs.GetInt ("Player_Gun") == 3) {
 			GetComponent<BoxCollider>().enabled = false;
-			GetComponentInParent<BoxCollider>().enabled = false;
+			GetComponentInParent<Terrorist_Movement> ().GetComponent<BoxCollider>().enabled = false;
 			GetComponentInParent<Terrorist_Movement> ().StopFire = 1;
 			
 			if (GetComponentInParent<Terrorist_Movement> ().WhoI == 1) {

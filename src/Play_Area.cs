@@ -735,7 +735,9 @@ public class Play_Area : MonoBehaviour {
 	{
 		GameObject Go = GameObject.Find ("Main Player/Main Camera");
 		ZoomInScope_Prileren Script = Go.GetComponent<ZoomInScope_Prileren>();
-		Script.ScopeCanvas.enabled = false;
+		if (Script.IsZoomed) {
+			Script.Scope_Terrorist_Level ();
+		}
 
 		GameObject Stop = GameObject.Find ("Main Player/Main Camera/Bullet_Pos");
 		Run_Bullet_Terrorist_Part StopFire = Stop.GetComponent<Run_Bullet_Terrorist_Part>();

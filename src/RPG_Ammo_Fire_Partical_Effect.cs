@@ -65,6 +65,7 @@ public class RPG_Ammo_Fire_Partical_Effect : MonoBehaviour {
 
 				hit.gameObject.GetComponent<Animation> ().Stop ();
 				hit.gameObject.GetComponent<Animation> ().Play ("Death_Animation");
+				foreach (BoxCollider box in hit.GetComponentsInChildren<BoxCollider> ()) box.enabled = false;
 
 				// Only the first matching movement script is disabled and its Agent speed zeroed.
 				if (hit.gameObject.GetComponent<Terrorist_Floar> ()) {

@@ -115,7 +115,7 @@ public class Run_Bullet_Terrorist_Part : MonoBehaviour
 		{
 			// Ammo lives in the "RPG_Ammo" pref, so the count persists between scenes and never
 			// goes below zero here.
-			if (PlayerPrefs.GetInt("RPG_Ammo") > 0)
+			if (PlayerPrefs.GetInt("RPG_Ammo") > 0 && FireTime == 0)
 			{
 				int FF = PlayerPrefs.GetInt("RPG_Ammo");
 				FF--;

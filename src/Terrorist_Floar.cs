@@ -153,7 +153,7 @@ public class Terrorist_Floar : MonoBehaviour {
 					// Disabling the colliders stops later bullets from hitting the body and
 					// rerunning the death sequence.
 					GetComponent<BoxCollider> ().enabled = false;
-					GetComponentInChildren<BoxCollider> ().enabled = false;
+					foreach (BoxCollider box in GetComponentsInChildren<BoxCollider> ()) box.enabled = false;
 					// MyDeathSound selects one of six death sounds; any other value plays no
 					// sound.
 					if (MyDeathSound == 1) {
@@ -198,7 +198,7 @@ public class Terrorist_Floar : MonoBehaviour {
 				if (Sniper_to_Hit == 0) {
 					StopFire = 1;
 					GetComponent<BoxCollider> ().enabled = false;
-					GetComponentInChildren<BoxCollider> ().enabled = false;
+					foreach (BoxCollider box in GetComponentsInChildren<BoxCollider> ()) box.enabled = false;
 					if (MyDeathSound == 1) {
 						GameObject Go = GameObject.Find ("ForSound");
 						BGSound Script = Go.GetComponent<BGSound> ();
@@ -241,7 +241,7 @@ public class Terrorist_Floar : MonoBehaviour {
 				if (MachineGun_to_Hit == 0) {
 					StopFire = 1;
 					GetComponent<BoxCollider> ().enabled = false;
-					GetComponentInChildren<BoxCollider> ().enabled = false;
+					foreach (BoxCollider box in GetComponentsInChildren<BoxCollider> ()) box.enabled = false;
 					if (MyDeathSound == 1) {
 						GameObject Go = GameObject.Find ("ForSound");
 						BGSound Script = Go.GetComponent<BGSound> ();
@@ -282,7 +282,7 @@ public class Terrorist_Floar : MonoBehaviour {
 				StopFire = 1;
 			
 				GetComponent<BoxCollider> ().enabled = false;
-				GetComponentInChildren<BoxCollider> ().enabled = false;
+				foreach (BoxCollider box in GetComponentsInChildren<BoxCollider> ()) box.enabled = false;
 				if (MyDeathSound == 1) {
 					GameObject Go = GameObject.Find ("ForSound");
 					BGSound Script = Go.GetComponent<BGSound> ();

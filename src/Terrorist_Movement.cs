@@ -181,7 +181,7 @@ using UnityEngine.UI;
 				// Disabling the colliders stops further bullet hits, so the death sequence and the
 				// score update run only once.
 				GetComponent<BoxCollider>().enabled = false;
-				GetComponentInChildren<BoxCollider>().enabled = false;
+				foreach (BoxCollider box in GetComponentsInChildren<BoxCollider>()) box.enabled = false;
 				if (MyDeathSound == 1 ){
 					GameObject Go = GameObject.Find("ForSound");
 					BGSound Script = Go.GetComponent<BGSound>();
@@ -237,7 +237,7 @@ using UnityEngine.UI;
 					Termineter = 1;
 				}
 				GetComponent<BoxCollider>().enabled = false;
-				GetComponentInChildren<BoxCollider>().enabled = false;
+				foreach (BoxCollider box in GetComponentsInChildren<BoxCollider>()) box.enabled = false;
 				if (MyDeathSound == 1 ){
 					GameObject Go = GameObject.Find("ForSound");
 					BGSound Script = Go.GetComponent<BGSound>();
@@ -291,7 +291,7 @@ using UnityEngine.UI;
 					Termineter = 1;
 				}
 				GetComponent<BoxCollider>().enabled = false;
-				GetComponentInChildren<BoxCollider>().enabled = false;
+				foreach (BoxCollider box in GetComponentsInChildren<BoxCollider>()) box.enabled = false;
 				if (MyDeathSound == 1 ){
 					GameObject Go = GameObject.Find("ForSound");
 					BGSound Script = Go.GetComponent<BGSound>();
@@ -340,7 +340,7 @@ using UnityEngine.UI;
 					Termineter = 1;
 				}
 				GetComponent<BoxCollider>().enabled = false;
-				GetComponentInChildren<BoxCollider>().enabled = false;
+				foreach (BoxCollider box in GetComponentsInChildren<BoxCollider>()) box.enabled = false;
 				if (MyDeathSound == 1 ){
 					GameObject Go = GameObject.Find("ForSound");
 					BGSound Script = Go.GetComponent<BGSound>();

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -96,6 +97,60 @@ public class EnemyTests : GameTest
 		Assert.Equal (6, EngineDriver.SceneObjects ().FindAll (go => go.name.StartsWith ("Follow_Charecter_")).Count);
 	}
 
+	[Fact]
+	public void SoldiersKeepTheirHeightWhileTheyWander ()
+	{
+		Mission (5);
+		Alone ();
+		List<GameObject> soldiers = EngineDriver.SceneObjects ().FindAll (go => go.tag == "ENEMY");
+		List<float> heights = soldiers.ConvertAll (s => s.transform.position.y);
+		Do ("wait 60");
+
+		Assert.Contains (soldiers, s => s.GetComponent<Terrorist_Floar> () != null);
+		for (int i = 0; i < soldiers.Count; i++)
+			Assert.Equal (heights [i], soldiers [i].transform.position.y, 3);
+	}
+
+	// Unity starts a new object's scripts before its first contact.
+	[Fact]
+	public void AFollowerSpawnedThisFrameTakesAHit ()
+	{
+		Play_Area area = Mission (1);
+		Do ("touch Ak_47_Gun", "tap Change_Gun", "tap Change_Gun", "tap Change_Gun");
+		Do ("hit Follow_Charecter_3(Clone)", "hit Follow_Charecter_1(Clone)", "hit Follow_Charecter_1(Clone)");
+
+		Assert.Equal (3, area.Kill);
+	}
+
+	// However a soldier dies (a head shot, the rifle's hits on its body, a rocket's blast), its body
+	// and head take no more hits and no more blasts.
+	[Theory]
+	[InlineData ("Charecter_2")]
+	[InlineData ("Flour_Charecter_1")]
+	[InlineData ("Follow_Charecter_2")]
+	public void ADeadSoldierIsCountedOnce (string prefab)
+	{
+		Play_Area area = Mission (1);
+		Vector3 player = Alone ();
+		GameObject[] dead = { Spawn (area, prefab, player + new Vector3 (0, 0, 60)), Spawn (area, prefab, player + new Vector3 (0, 0, 70)),
+			Spawn (area, prefab, player + new Vector3 (0, 0, 3)) };
+		Do ("wait 0.1");
+		Hit (dead [0].transform.GetChild (1).gameObject);
+		Hit (dead [1], "Bullet", 4);
+		Do ("touch Ak_47_Gun", "tap Change_Gun", "tap Change_Gun", "tap Change_Gun");
+		for (int i = 0; i < 2; i++) {
+			Do ("tap OnPointerDown", "tap OnPointerUp");
+			Named ("RPG_Rocket(Clone)") [0].transform.position = player + new Vector3 (0, 0, 3);
+			Do ("hit RPG_Rocket(Clone) dust", "wait 1");
+		}
+		foreach (GameObject soldier in dead) {
+			Hit (soldier.transform.GetChild (1).gameObject);
+			Hit (soldier);
+		}
+
+		Assert.Equal (3, area.Kill);
+	}
+
 	[Theory]
 	[InlineData ("Charecter_2")]
 	[InlineData ("Flour_Charecter_1")]
@@ -115,7 +170,7 @@ public class EnemyTests : GameTest
 		Do ("wait 3");
 		Assert.True (soldier == null);
 
-		Do ("tap Change_Gun", "tap Change_Gun", "tap Change_Gun");
+		Do ("touch Ak_47_Gun", "tap Change_Gun", "tap Change_Gun", "tap Change_Gun");
 		GameObject second = Spawn (area, prefab, Alone () + new Vector3 (0, 0, 70));
 		Do ("wait 0.1");
 		Hit (second.transform.GetChild (1).gameObject);
@@ -332,7 +387,7 @@ public class EnemyTests : GameTest
 		GameObject enemy = Spawn (area, prefab, Alone () + new Vector3 (0, 40, 60));
 		Do ("wait 0.1");
 		Hit (enemy, "Bullet", 3);
-		Do ("tap Change_Gun");
+		Do ("touch Ak_47_Gun", "tap Change_Gun");
 		Hit (enemy);
 		Assert.True (enemy.GetComponent<Collider> ().enabled && enemy != null);
 		Hit (enemy);
@@ -358,7 +413,7 @@ public class EnemyTests : GameTest
 		GameObject tank = Named ("Tank_1(Clone)") [0];
 		tank.transform.position = player + new Vector3 (0, 0, 5);
 		GameObject far = Spawn (area, "Charecter_3", player + new Vector3 (0, 0, 30));
-		Do ("tap Change_Gun", "tap Change_Gun", "tap Change_Gun", "tap OnPointerDown", "tap OnPointerUp");
+		Do ("touch Ak_47_Gun", "tap Change_Gun", "tap Change_Gun", "tap Change_Gun", "tap OnPointerDown", "tap OnPointerUp");
 		Named ("RPG_Rocket(Clone)") [0].transform.position = player + new Vector3 (0, 0, 3);
 		Do ("hit RPG_Rocket(Clone) dust");
 
@@ -383,7 +438,7 @@ public class EnemyTests : GameTest
 	{
 		Mission (1);
 		Vector3 player = Alone ();
-		Do ("tap Change_Gun", "tap Change_Gun", "tap OnPointerDown", "tap OnPointerUp");
+		Do ("touch Ak_47_Gun", "tap Change_Gun", "tap Change_Gun", "tap OnPointerDown", "tap OnPointerUp");
 		GameObject round = Named ("Machine_Gun_Ammo(Clone)") [0];
 		GameObject bullet = (GameObject)Object.Instantiate (Find<Terrorist_Movement> ("Charecter_1(Clone)").Terrorist_Bullet, player, Quaternion.identity);
 		Hit (round, "metal");

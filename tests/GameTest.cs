@@ -69,10 +69,11 @@ public abstract class GameTest : IDisposable
 		return EngineDriver.Output.FindAll (line => line.StartsWith (prefix));
 	}
 
-	// One object struck by a body with that tag, as the host's hit does, however many share its name.
+	// One object struck by a body with that tag, as the host's hit does, however many share its name:
+	// a disabled collider takes no contact.
 	protected static void Hit (GameObject target, string tag = "Bullet", int times = 1)
 	{
-		for (int i = 0; i < times; i++) {
+		for (int i = 0; i < times && target.GetComponent<Collider> ().enabled; i++) {
 			GameObject body = new GameObject ("Bullet");
 			body.tag = tag;
 			body.transform.position = target.transform.position;

@@ -93,7 +93,7 @@ public class MenuTests : GameTest
 	{
 		string prefs = Prefs ();
 		StartGame (prefs);
-		Do ("tap Level_1", "wait 1", "tap Change_Gun", "tap Change_Gun", "tap Change_Gun");
+		Do ("tap Level_1", "wait 1", "touch Ak_47_Gun", "tap Change_Gun", "tap Change_Gun", "tap Change_Gun");
 		for (int i = 1; i <= 5; i++)
 			Do ("hit Charecter_" + i + "(Clone)");
 		for (int i = 1; i <= 5; i++)
@@ -116,10 +116,10 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void NextLevelRestartsInTheSameSceneAtFullHealth ()
+	public void NextLevelRestartsInTheSameSceneAtFullHealthUnscoped ()
 	{
 		Play_Area area = Mission (1);
-		Do ("hit \"Main Player\" AIBullet");
+		Do ("hit \"Main Player\" AIBullet", "touch Ak_47_Gun", "tap Change_Gun", "tap Scope_Terrorist_Level");
 		area.Kill = area.Total - 1;
 		area.Count ();
 		area.Check ();
@@ -133,6 +133,11 @@ public class MenuTests : GameTest
 		Assert.Equal (1f, Time.timeScale);
 		Assert.Equal ("0", area.KillCount_Text.text);
 		Assert.NotEmpty (Named ("Charecter_1(Clone)"));
+		Assert.True (GameObject.Find ("Small Scope Canvas").GetComponent<Canvas> ().enabled);
+		Assert.Equal (60f, Camera.main.fieldOfView, 0);
+		Vector3 start = area.transform.position;
+		Do ("hold Vertical 1", "wait 1");
+		Assert.Equal (3f, Vector3.Distance (start, area.transform.position), 1);
 	}
 
 	[Theory]

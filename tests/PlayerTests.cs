@@ -16,10 +16,10 @@ public class PlayerTests : GameTest
 		string prefs = Prefs ("123456=100", "Furious_Combat_Level_UnLock=1", "RPG_Ammo=3", "Sound=1");
 		Mission (1, prefs);
 		Text count = Hand ().RPG_Ammo_Text;
-		Do ("tap Change_Gun", "tap Change_Gun", "tap Change_Gun");
+		Do ("touch Ak_47_Gun", "tap Change_Gun", "tap Change_Gun", "tap Change_Gun");
 		Assert.True (count.enabled);
 		Assert.Equal ("3", count.text);
-		Do ("tap OnPointerDown", "tap OnPointerUp");
+		Do ("tap OnPointerDown", "tap OnPointerUp", "wait 0.3", "tap OnPointerDown", "tap OnPointerUp");
 		Assert.Single (Named ("RPG_Rocket(Clone)"));
 		Assert.Equal ("2", count.text);
 
@@ -35,6 +35,7 @@ public class PlayerTests : GameTest
 	{
 		Mission (1);
 		GameObject[] guns = Hand ().OnlyHand_Player_Gun;
+		Do ("touch Ak_47_Gun");
 		for (int step = 1; step <= 4; step++) {
 			Do ("tap Change_Gun");
 			int gun = step % 4;
@@ -49,7 +50,7 @@ public class PlayerTests : GameTest
 	public void EachWeaponKeepsItsFireRate ()
 	{
 		Mission (1);
-		Do ("tap Change_Gun", "tap OnPointerDown", "tap OnPointerDown", "wait 0.3", "tap OnPointerDown");
+		Do ("touch Ak_47_Gun", "tap Change_Gun", "tap OnPointerDown", "tap OnPointerDown", "wait 0.3", "tap OnPointerDown");
 		Assert.Single (Named ("Player_Bullet(Clone)"));
 		Do ("wait 0.3", "tap OnPointerDown");
 		Assert.Equal (2, Named ("Player_Bullet(Clone)").Count);
@@ -66,7 +67,7 @@ public class PlayerTests : GameTest
 	public void TheRocketCountNeverGoesBelowZero ()
 	{
 		Mission (1);
-		Do ("tap Change_Gun", "tap Change_Gun", "tap Change_Gun");
+		Do ("touch Ak_47_Gun", "tap Change_Gun", "tap Change_Gun", "tap Change_Gun");
 		for (int i = 0; i < 3; i++)
 			Do ("tap OnPointerDown", "tap OnPointerUp", "wait 1.1");
 		int rockets = Named ("RPG_Rocket(Clone)").Count;
@@ -84,7 +85,7 @@ public class PlayerTests : GameTest
 		ZoomInScope_Prileren scope = Find<ZoomInScope_Prileren> ("Main Player/Main Camera");
 		Camera camera = Camera.main;
 		Vector3 start = area.transform.position;
-		Do ("tap Change_Gun", "tap Scope_Terrorist_Level", "hold Vertical 1", "wait 1");
+		Do ("touch Ak_47_Gun", "tap Change_Gun", "tap Scope_Terrorist_Level", "hold Vertical 1", "wait 1");
 
 		Assert.True (scope.ScopeCanvas.enabled);
 		Assert.False (scope.Small_ScopeCanvas.enabled);
@@ -116,7 +117,7 @@ public class PlayerTests : GameTest
 		Do ("tap Scope_Terrorist_Level");
 		Assert.False (scope.IsZoomed);
 		Assert.False (scope.ScopeCanvas.enabled);
-		Do ("tap Change_Gun", "tap Change_Gun", "tap Scope_Terrorist_Level");
+		Do ("touch Ak_47_Gun", "tap Change_Gun", "tap Change_Gun", "tap Scope_Terrorist_Level");
 		Assert.False (scope.IsZoomed);
 
 		GameObject second = new GameObject ("Second Camera");
@@ -131,7 +132,7 @@ public class PlayerTests : GameTest
 	}
 
 	[Fact]
-	public void TheJoystickMovesThePlayerAtItsSpeed ()
+	public void TheJoystickMovesThePlayerAtItsSpeedAlongTheGround ()
 	{
 		Play_Area area = Mission (1);
 		Vector3 start = area.transform.position;
@@ -139,6 +140,9 @@ public class PlayerTests : GameTest
 
 		Assert.Equal (start.x + 3, area.transform.position.x, 1);
 		Assert.Equal (start.z, area.transform.position.z, 3);
+		Do ("hold Horizontal 0", "drag 0 60", "hold Vertical 1", "wait 1");
+		Assert.Equal (start.y, area.transform.position.y, 3);
+		Assert.Equal (start.z + 3, area.transform.position.z, 1);
 	}
 
 	[Fact]
@@ -178,7 +182,7 @@ public class PlayerTests : GameTest
 		Assert.NotEqual (before, area.transform.rotation);
 
 		before = area.transform.rotation;
-		Do ("tap Change_Gun", "tap Scope_Terrorist_Level");
+		Do ("touch Ak_47_Gun", "tap Change_Gun", "tap Scope_Terrorist_Level");
 		Drag (leftHigh);
 		Assert.Equal (before, area.transform.rotation);
 	}
@@ -188,7 +192,9 @@ public class PlayerTests : GameTest
 	{
 		Mission (1);
 		Button button = GameObject.Find ("PlayArea Canvas/BT_Air_Strick").GetComponent<Button> ();
-		Do ("tap BT_Fire_Air_Strick", "wait 6.5");
+		Do ("tap BT_Fire_Air_Strick", "wait 0.1", "tap BT_Fire_Air_Strick");
+		Assert.Single (Named ("Air_Rocket(Clone)"));
+		Do ("wait 6.4");
 
 		int rockets = Named ("Air_Rocket(Clone)").Count;
 		Assert.InRange (rockets, 1, 3);
@@ -205,13 +211,13 @@ public class PlayerTests : GameTest
 	{
 		string prefs = Prefs ("123456=100", "Furious_Combat_Level_UnLock=1", "RPG_Ammo=1", "Sound=1");
 		Play_Area area = Mission (1, prefs);
-		Do ("tap Change_Gun", "tap Change_Gun", "tap Change_Gun", "tap OnPointerDown", "touch RPG_Ammo(Clone)");
+		Do ("touch Ak_47_Gun", "tap Change_Gun", "tap Change_Gun", "tap Change_Gun", "tap OnPointerDown", "touch RPG_Ammo(Clone)");
 		Assert.Equal (3, PlayerPrefs.GetInt ("RPG_Ammo"));
 		Assert.Equal ("3", Hand ().RPG_Ammo_Text.text);
 
 		for (int i = 0; i < 30; i++)
 			Do ("hit \"Main Player\" AIBullet");
-		Do ("touch Player_Blood(Clone)", "touch Ak_47_Gun", "wait 0.1");
+		Do ("touch Player_Blood(Clone)", "wait 0.1");
 		Assert.Equal (0.95f, area.Player_Blood_Image.fillAmount, 3);
 		Assert.True (area.Change_Gun_Button.interactable);
 		Assert.Equal (1, PlayerPrefs.GetInt ("Ak_47_Unlock"));

@@ -212,7 +212,8 @@ namespace UnityEngine
 		public static int height { get; internal set; }
 	}
 
-	// No navigation mesh: the agent walks straight toward its destination at its speed.
+	// No navigation mesh: the agent walks straight toward its destination at its speed, keeping its
+	// own height.
 	public class NavMeshAgent : Behaviour
 	{
 		public float speed = 3.5f;

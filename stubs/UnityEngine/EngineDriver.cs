@@ -129,11 +129,7 @@ namespace UnityEngine
 			while (starting) {
 				starting = false;
 				foreach (MonoBehaviour b in Behaviours ())
-					if (!b.started && b.enabled && Live (b)) {
-						b.started = true;
-						starting = true;
-						Send (b, "Start");
-					}
+					starting |= StartOnce (b);
 			}
 			if (Time.timeScale > 0) {
 				Each ("FixedUpdate");
@@ -152,6 +148,16 @@ namespace UnityEngine
 			EndOfFrame ();
 		}
 
+		// Start, once, for an enabled behaviour on an active object that has not had it yet.
+		static bool StartOnce (MonoBehaviour b)
+		{
+			if (b.started || !b.enabled || !Live (b))
+				return false;
+			b.started = true;
+			Send (b, "Start");
+			return true;
+		}
+
 		static void Each (string message)
 		{
 			foreach (MonoBehaviour b in Behaviours ())
@@ -159,7 +165,8 @@ namespace UnityEngine
 					Send (b, message);
 		}
 
-		// Bodies move by their velocity (with gravity when they use it); agents walk straight on.
+		// Bodies move by their velocity (with gravity when they use it); agents walk straight on, level,
+		// as an agent keeps to the navmesh it stands on.
 		static void Move ()
 		{
 			foreach (GameObject go in objects.ToArray ()) {
@@ -172,8 +179,11 @@ namespace UnityEngine
 					go.transform.position = go.transform.position + body.velocity * deltaTime;
 				}
 				NavMeshAgent agent = go.GetComponent<NavMeshAgent> ();
-				if (agent != null && agent.enabled && agent.destination.HasValue)
-					go.transform.position = Vector3.MoveTowards (go.transform.position, agent.destination.Value, agent.speed * deltaTime);
+				if (agent != null && agent.enabled && agent.destination.HasValue) {
+					Vector3 to = agent.destination.Value;
+					to.y = go.transform.position.y;
+					go.transform.position = Vector3.MoveTowards (go.transform.position, to, agent.speed * deltaTime);
+				}
 			}
 		}
 
@@ -318,7 +328,8 @@ namespace UnityEngine
 			return copy;
 		}
 
-		// Contacts come from the host: each side gets its message.
+		// Contacts come from the host: each side gets its message, after the Start of any behaviour
+		// of its that has not started yet, as in Unity.
 		public static void Collide (GameObject a, GameObject b)
 		{
 			SendAll (a, "OnCollisionEnter", new Collision (b));
@@ -336,8 +347,10 @@ namespace UnityEngine
 			if (go.destroyed || !go.activeInHierarchy)
 				return;
 			foreach (Component c in go.components.ToArray ())
-				if (c is MonoBehaviour)
+				if (c is MonoBehaviour) {
+					StartOnce ((MonoBehaviour)c);
 					Send ((MonoBehaviour)c, message, argument);
+				}
 		}
 
 		public static void SetTouches (params Touch[] touches)

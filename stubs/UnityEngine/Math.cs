@@ -23,7 +23,7 @@ namespace UnityEngine
 
 		internal float magnitude { get { return (float)Math.Sqrt (x * x + y * y + z * z); } }
 
-		internal Vector3 normalized {
+		public Vector3 normalized {
 			get {
 				float m = magnitude;
 				return m > 1e-5f ? this / m : zero;
