@@ -819,7 +819,8 @@ public class Play_Area : MonoBehaviour {
 	/// <summary>
 	/// Starts the next level in the same scene rather than reloading it. LevelComplet has already
 	/// stored the next level number, which Start reads. The health bar is refilled first, because
-	/// Update would otherwise see the old empty or low fill.
+	/// Update would otherwise see the old empty or low fill, and the last level's spawn and pickup
+	/// loops are stopped, because Start begins the new level's own.
 	/// </summary>
 	public void BT_Next_Level_Click () 
 	{
@@ -827,6 +828,7 @@ public class Play_Area : MonoBehaviour {
 		BT_Click_Sound ();
 
 		Player_Blood_Image.fillAmount = 1f;
+		StopAllCoroutines ();
 		Start ();
 	}
 
@@ -1432,7 +1434,7 @@ public class Play_Area : MonoBehaviour {
 			StartCoroutine ("Follow_Terrorist_Corotine");
 
 			StartCoroutine ("Flour_Charecter_1_Corotine");
-			StartCoroutine ("Flour_Charecter_1_2_Corotine");
+			StartCoroutine ("Flour_Charecter_1_1_Corotine");
 			StartCoroutine ("Flour_Charecter_1_2_Corotine");
 			StartCoroutine ("Flour_Charecter_1_3_Corotine");
 			StartCoroutine ("Helicopter_Corotine");
@@ -1471,7 +1473,7 @@ public class Play_Area : MonoBehaviour {
 			StartCoroutine ("Follow_Terrorist_Corotine");
 
 			StartCoroutine ("Flour_Charecter_1_Corotine");
-			StartCoroutine ("Flour_Charecter_1_2_Corotine");
+			StartCoroutine ("Flour_Charecter_1_1_Corotine");
 			StartCoroutine ("Flour_Charecter_1_2_Corotine");
 			StartCoroutine ("Flour_Charecter_1_3_Corotine");
 			StartCoroutine ("Helicopter_Corotine");

@@ -61,7 +61,7 @@ public class RPG_Ammo_Fire_Partical_Effect : MonoBehaviour {
 				hit.gameObject.GetComponent<Tank_Fire_TopGolo_Patrical_Effect> ().enabled = false;
 			}
 
-			if (hit.gameObject.tag == "ENEMY") {
+			if (hit.gameObject.tag == "ENEMY" && hit.enabled) {
 
 				hit.gameObject.GetComponent<Animation> ().Stop ();
 				hit.gameObject.GetComponent<Animation> ().Play ("Death_Animation");

@@ -129,19 +129,14 @@ public class Run_Bullet_Terrorist_Part : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// Only the looping coroutines need stopping. The names must match the strings passed to
+	/// Only the looping coroutines need stopping. Both are stopped, whatever gun is held now, since
+	/// the gun may have changed while fire was held. The names must match the strings passed to
 	/// StartCoroutine.
 	/// </summary>
 	public void OnPointerUp()
 	{
-		if (PlayerPrefs.GetInt("Player_Gun") == 0)
-		{
-			StopCoroutine("GoNormalBullet_Ak_47");
-		}
-		else if (PlayerPrefs.GetInt("Player_Gun") == 2)
-		{
-			StopCoroutine("GoNormalBullet_MachineGun");
-		}
+		StopCoroutine("GoNormalBullet_Ak_47");
+		StopCoroutine("GoNormalBullet_MachineGun");
 	}
 
 	IEnumerator GoNormalBullet_Ak_47()

@@ -187,6 +187,7 @@ public class Terrorist_Floar : MonoBehaviour {
 					Scriptl.Count ();
 					Scriptl.Check ();
 					StopAnimation = false;
+					Agent.speed = 0;
 					Terrorist_Death_Aniamtion.Play ("Death_Animation");
 					StartCoroutine ("Destroy_Terrorist");
 				}
@@ -230,6 +231,7 @@ public class Terrorist_Floar : MonoBehaviour {
 					Scriptl.Count ();
 					Scriptl.Check ();
 					StopAnimation = false;
+					Agent.speed = 0;
 					Terrorist_Death_Aniamtion.Play ("Death_Animation");
 					StartCoroutine ("Destroy_Terrorist");
 				}
@@ -272,6 +274,7 @@ public class Terrorist_Floar : MonoBehaviour {
 					Scriptl.Count ();
 					Scriptl.Check ();
 					StopAnimation = false;
+					Agent.speed = 0;
 					Terrorist_Death_Aniamtion.Play ("Death_Animation");
 					StartCoroutine ("Destroy_Terrorist");
 				}
@@ -313,6 +316,7 @@ public class Terrorist_Floar : MonoBehaviour {
 				Scriptl.Count ();
 				Scriptl.Check ();
 				StopAnimation = false;
+				Agent.speed = 0;
 				Terrorist_Death_Aniamtion.Play ("Death_Animation");
 				StartCoroutine ("Destroy_Terrorist");
 		

@@ -413,6 +413,7 @@ public class EnemyTests : GameTest
 		GameObject tank = Named ("Tank_1(Clone)") [0];
 		tank.transform.position = player + new Vector3 (0, 0, 5);
 		GameObject far = Spawn (area, "Charecter_3", player + new Vector3 (0, 0, 30));
+		soldier.AddComponent<BoxCollider> ();
 		Do ("touch Ak_47_Gun", "tap Change_Gun", "tap Change_Gun", "tap Change_Gun", "tap OnPointerDown", "tap OnPointerUp");
 		Named ("RPG_Rocket(Clone)") [0].transform.position = player + new Vector3 (0, 0, 3);
 		Do ("hit RPG_Rocket(Clone) dust");

@@ -135,9 +135,12 @@ public class MenuTests : GameTest
 		Assert.NotEmpty (Named ("Charecter_1(Clone)"));
 		Assert.True (GameObject.Find ("Small Scope Canvas").GetComponent<Canvas> ().enabled);
 		Assert.Equal (60f, Camera.main.fieldOfView, 0);
+		GameObject rounds = Named ("RPG_Ammo(Clone)").FindLast (go => true);
 		Vector3 start = area.transform.position;
 		Do ("hold Vertical 1", "wait 1");
 		Assert.Equal (3f, Vector3.Distance (start, area.transform.position), 1);
+		Do ("wait 18");
+		Assert.True (rounds != null);
 	}
 
 	[Theory]

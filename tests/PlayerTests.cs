@@ -28,6 +28,8 @@ public class PlayerTests : GameTest
 		Do ("tap OnPointerDown", "wait 1", "tap OnPointerUp", "wait 1");
 		Assert.Equal (3, Named ("Player_Bullet(Clone)").Count);
 		Assert.Equal (3, Lines ("sound: Ak_47_2_GunSound").Count);
+		Do ("tap OnPointerDown", "tap Change_Gun", "tap OnPointerUp", "wait 1");
+		Assert.Equal (4, Lines ("sound: Ak_47_2_GunSound").Count);
 	}
 
 	[Fact]

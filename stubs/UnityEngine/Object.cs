@@ -278,6 +278,11 @@ namespace UnityEngine
 			routines.RemoveAll (r => r.name == methodName);
 		}
 
+		public void StopAllCoroutines ()
+		{
+			routines.Clear ();
+		}
+
 		internal override Component Clone ()
 		{
 			MonoBehaviour b = (MonoBehaviour)base.Clone ();

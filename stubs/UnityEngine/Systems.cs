@@ -151,16 +151,10 @@ namespace UnityEngine
 		}
 	}
 
-	// GUI events: the pointer is the first touch, its y measured from the top of the screen.
+	// A GUI event exists only while OnGUI handles it, and nothing here runs OnGUI: as in Update in
+	// Unity, there is no current event.
 	public class Event
 	{
-		public static Event current { get { return new Event (); } }
-
-		public Vector2 mousePosition {
-			get {
-				Vector2 p = Input.touchCount > 0 ? Input.GetTouch (0).position : new Vector2 (0, 0);
-				return new Vector2 (p.x, Screen.height - p.y);
-			}
-		}
+		public static Event current { get { return null; } }
 	}
 }

@@ -34,7 +34,9 @@ public class rotateobject : MonoBehaviour {
 		myRect1 = new Rect(Screen.width - w1,Screen.height - h1 ,w1,h1);
 
 		if (Input.touchCount >0 ){
-		    if (Input.GetTouch(0).phase == TouchPhase.Moved  && !myRect.Contains(e.mousePosition) && !myRect1.Contains(e1.mousePosition)){
+			// Event.current is null outside OnGUI, so the touch is turned into GUI space here.
+			Vector2 touchPos = new Vector2(Input.GetTouch(0).position.x, Screen.height - Input.GetTouch(0).position.y);
+		    if (Input.GetTouch(0).phase == TouchPhase.Moved  && !myRect.Contains(touchPos) && !myRect1.Contains(touchPos)){
 			    Touch touch = Input.GetTouch(0);
 			    Vector2 deltaPos = Input.GetTouch(0).deltaPosition;
                 // Both branches set the same speed of 25, so the field of view does not change
